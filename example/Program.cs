@@ -41,8 +41,5 @@ public class Program
         Console.WriteLine("belt " + scene.belt.transform.position.z);
     }
 
-    static string At(UnityEngine.Component component)
-    {
-        return $"({component.transform.position.x}, {component.transform.position.y})";
-    }
+    static string At(Component c) => $"({c.transform.position.x}, {c.transform.position.y})";
 }

@@ -3,8 +3,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
-// Builds what the engine's scene and its Resources/Cards prefabs would hold, runs its frames and
-// reports the contacts that the engine's physics would.
+// The engine's scene and its Resources/Cards prefabs, its frames and its physics' contacts.
 public class Scene
 {
     public Deck deck;
@@ -59,10 +58,7 @@ public class Scene
         Resources.Add("Cards", prefab);
     }
 
-    public Card[] Cards()
-    {
-        return Object.FindObjectsOfType<Card>();
-    }
+    public Card[] Cards() => Object.FindObjectsOfType<Card>();
 
     public void Frame()
     {

@@ -18,7 +18,13 @@ namespace UnityEngine
         public static GameObject Instantiate(GameObject original)
         {
             GameObject copy = new GameObject();
-            copy.components = original.components.Select(c => c.CopyTo(copy)).ToList();
+            copy.components.Clear();
+            foreach (Component component in original.components)
+            {
+                Component clone = (Component)component.MemberwiseClone();
+                clone.gameObject = copy;
+                copy.components.Add(clone);
+            }
             copy.transform = copy.GetComponent<Transform>();
             return copy;
         }
@@ -30,10 +36,7 @@ namespace UnityEngine
             GameObject.live.Remove(obj);
         }
 
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            return GameObject.live.SelectMany(o => o.components).OfType<T>().ToArray();
-        }
+        public static T[] FindObjectsOfType<T>() where T : Object => GameObject.live.SelectMany(o => o.components).OfType<T>().ToArray();
     }
 
     public class Component : Object
@@ -41,13 +44,6 @@ namespace UnityEngine
         public GameObject gameObject;
         public Transform transform => gameObject.transform;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-
-        internal Component CopyTo(GameObject owner)
-        {
-            Component copy = (Component)MemberwiseClone();
-            copy.gameObject = owner;
-            return copy;
-        }
     }
 
     public class Behaviour : Component { }
@@ -85,7 +81,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-        // Calls the method of that name, private or not, on each component that has one.
         public void SendMessage(string methodName, params object[] args)
         {
             BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -121,7 +116,7 @@ namespace UnityEngine
     {
         internal static List<(string folder, GameObject prefab)> prefabs = new List<(string, GameObject)>();
 
-        // A registered prefab is no longer live and gets no frames.
+        // A prefab is not live and gets no frames.
         public static void Add(string folder, GameObject prefab)
         {
             GameObject.live.Remove(prefab);
@@ -150,15 +145,9 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
     }
 
-    public static class Time
-    {
-        public static float deltaTime = 0.02f;
-    }
+    public static class Time { public static float deltaTime = 0.02f; }
 
-    public static class Input
-    {
-        public static Vector3 mousePosition;
-    }
+    public static class Input { public static Vector3 mousePosition; }
 
     public static class Random
     {
@@ -166,18 +155,12 @@ namespace UnityEngine
         public static int Range(int min, int max) => random.Next(min, max);
     }
 
-    public static class Debug
-    {
-        public static void Log(object message) => System.Console.WriteLine(message);
-    }
+    public static class Debug { public static void Log(object message) => System.Console.WriteLine(message); }
 }
 
 namespace UnityEngine.UI
 {
-    public class Slider : MonoBehaviour
-    {
-        public float value;
-    }
+    public class Slider : MonoBehaviour { public float value; }
 }
 
 namespace UnityEngine.EventSystems
